@@ -34,8 +34,7 @@ public class InputController : EMonoBehaviour
     
     void Update () 
     {
-        // Holding R for timerReset seconds reloads level 1; _timer is never reset, so later brief
-        // presses reload sooner.
+        // Holding R for timerReset seconds reloads level 1; _timer starts over when R is up.
         if (Input.GetKey(KeyCode.R))
         {
             _timer += Time.deltaTime;
@@ -43,6 +42,10 @@ public class InputController : EMonoBehaviour
             {
                 AutoFade.LoadLevel(1, 0.5f, 0.5f, Color.black);
             }
+        }
+        else
+        {
+            _timer = 0f;
         }
 
         if (Input.GetMouseButtonDown(0))

@@ -34,6 +34,7 @@ public class ItemFridge : EMonoBehaviour, IItem
     public void OnPickup(Message m)
     {
         debug.Log("ItemFridge: OnPickup");
+        InputController.Instance.GetInventory().AddItem(content);
     }
 
     /// <summary>

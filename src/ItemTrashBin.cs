@@ -17,7 +17,7 @@ public class ItemTrashBin : EMonoBehaviour, IItem
         get { return _isActive; }
         set
         {
-            // The backing field _isActive is never written, so the getter always returns true.
+            _isActive = value;
             if (value)
             {
                 renderer.color = Color.white;
@@ -32,7 +32,7 @@ public class ItemTrashBin : EMonoBehaviour, IItem
 
     public void OnClick(Message m)
     {
-        // Because isActive always reads true, every click dispatches the condition again.
+        // Only the first click dispatches the condition; the bin is then inactive.
         if (isActive)
         {
             var message = new Hashtable();

@@ -47,6 +47,7 @@ public class Wife : EMonoBehaviour, IItem
     void Start()
     {
         Instance = this;
+        m_currentStates.AddRange(m_wifeState);
     }
 
     void Update()
@@ -76,17 +77,17 @@ public class Wife : EMonoBehaviour, IItem
 
     public void OnHold(Message m)
     {
-        debug.Log("ItemFridge: OnHold");
+        debug.Log("Wife: OnHold");
     }
 
     public void OnDrop(Message m)
     {
-        debug.Log("ItemFridge: OnDrop");
+        debug.Log("Wife: OnDrop");
     }
 
     public void OnPickup(Message m)
     {
-        debug.Log("ItemFridge: OnPickup");
+        debug.Log("Wife: OnPickup");
     }
 
     public IItem GetItem()
