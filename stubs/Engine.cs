@@ -25,16 +25,19 @@ namespace UnityEngine
                 b.started = true;
                 Send(b, "Start");
             }
-            foreach (MonoBehaviour b in live) if (b.started && b.enabled && !b.destroyed) Send(b, "Update");
+            SendToLive(live, "Update");
             Triggers();
             GUI.drawnButtons.Clear();
-            foreach (MonoBehaviour b in live) if (b.started && b.enabled && !b.destroyed) Send(b, "OnGUI");
-            foreach (Object obj in pendingDestroys)
-            {
-                if (obj is Component c) c.gameObject.components.Remove(c);
-                else objects.RemoveAll(go => go.destroyed);
-            }
+            SendToLive(live, "OnGUI");
+            foreach (Component c in pendingDestroys.OfType<Component>()) c.gameObject.components.Remove(c);
+            objects.RemoveAll(go => go.destroyed);
             pendingDestroys.Clear();
+        }
+
+        /// <summary>Started, enabled behaviours not destroyed since the frame began get the message.</summary>
+        private static void SendToLive(List<MonoBehaviour> live, string method)
+        {
+            foreach (MonoBehaviour b in live) if (b.started && b.enabled && !b.destroyed) Send(b, method);
         }
 
         public static void Run(float seconds)

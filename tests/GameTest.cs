@@ -13,6 +13,9 @@ using Xunit;
 /// </summary>
 public abstract class GameTest
 {
+    /// <summary>Clicks that walk the player into the kitchen's portal, or the bathroom's.</summary>
+    protected const string ToBathroom = "click 1270 100", ToKitchen = "click 10 100";
+
     private readonly StringWriter m_log = new StringWriter();
 
     protected GameTest(int level)
@@ -44,6 +47,12 @@ public abstract class GameTest
     protected string Logged
     {
         get { return m_log.ToString(); }
+    }
+
+    /// <summary>Walks to the fridge and takes its food with a long press.</summary>
+    protected void TakeFood()
+    {
+        Run("click @Fridge", "wait 4", "hold @Fridge 1");
     }
 
     protected static GameObject Find(string name)

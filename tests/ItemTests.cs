@@ -16,11 +16,6 @@ public class ItemTests : GameTest
         return Find(item).GetComponentInChildren<TextMesh>().text;
     }
 
-    private void TakeFood()
-    {
-        Run("click @Fridge", "wait 4", "hold @Fridge 1");
-    }
-
     private string Cook(float seconds)
     {
         TakeFood();
@@ -90,9 +85,9 @@ public class ItemTests : GameTest
     [Fact]
     public void ClicksReachTheItemThePlayerStandsAt()
     {
-        Run("click 1270 100", "wait 3");
+        Run(ToBathroom, "wait 3");
         string log = Run("click @Sink", "wait 2", "click @Sink", "click @Trash1", "wait 2", "click @Trash1", "click @Trash1");
-        log += Run("click 10 100", "wait 5", "click @Wife", "wait 2", "click @Wife");
+        log += Run(ToKitchen, "wait 5", "click @Wife", "wait 2", "click @Wife");
 
         Assert.Contains("ItemSink: OnClick", log);
         Assert.Equal("trash_empty", Find("Trash1").GetComponent<SpriteRenderer>().sprite.name);

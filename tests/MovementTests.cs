@@ -44,7 +44,7 @@ public class MovementTests : GameTest
     [Fact]
     public void PortalsLeadToTheOtherFloorAndBack()
     {
-        Run("click 1270 100", "wait 1.5");
+        Run(ToBathroom, "wait 1.5");
         Assert.Equal("(0.00, 12.00, -10.00)", CameraAt.ToString());
         Assert.Equal("(-7.00, 8.00, -1.00)", Player.position.ToString());
         Assert.Equal("idle", Animation);
@@ -52,7 +52,7 @@ public class MovementTests : GameTest
         Run("wait 0.5", "click @Sink", "wait 1");
         Assert.Equal("(-4.50, 8.00, -1.00)", Player.position.ToString());
 
-        Run("click 10 100", "wait 2");
+        Run(ToKitchen, "wait 2");
         Assert.Equal("(0.00, 0.00, -10.00)", CameraAt.ToString());
         Assert.Equal("(7.00, -4.00, -1.00)", Player.position.ToString());
     }
@@ -87,7 +87,7 @@ public class MovementTests : GameTest
     [Fact]
     public void HoldingROneSecondRestartsTheHouse()
     {
-        Run("click @Fridge", "wait 4", "hold @Fridge 1");
+        TakeFood();
         GameObject player = Find("Player");
 
         Run("key R 0.6", "key R 0.6", "wait 1");

@@ -60,9 +60,9 @@ public class HouseMessageTests : GameTest
     [InlineData(3, "TakeOutTrashConditionManager: END 100 (value 1000)")]
     public void TrashThenTalkScoresTheBinsEmptiedOnce(int bins, string report)
     {
-        Run("click 1270 100", "wait 3");
+        Run(ToBathroom, "wait 3");
         for (int i = 1; i <= bins; i++) Run("click @Trash" + i, "wait 2", "click @Trash" + i, "click @Trash" + i);
-        string log = Run("click 10 100", "wait 5", "click @Wife", "wait 2", "click @Wife");
+        string log = Run(ToKitchen, "wait 5", "click @Wife", "wait 2", "click @Wife");
 
         Assert.Equal(1, Count(log, report));
         Assert.DoesNotContain("TakeOutTrash", Run("click @Wife"));
