@@ -538,7 +538,7 @@ public static class GGTween
     }
 
     /// <summary>
-    /// Animates Euler angles linearly per axis. p_bIsReverse negates the offset during motion.
+    /// Animates Euler angles linearly per axis. p_bIsReverse negates the offset.
     /// </summary>
     private class TweenRot : MonoBehaviour
     {
@@ -591,7 +591,7 @@ public static class GGTween
 
             m_reverse = (p_bIsReverse) ? -1 : 1;
 
-            m_t.eulerAngles = m_start;
+            m_t.localEulerAngles = m_start;
         }
 
         public void Init(Vector3 p_end, float p_duration, float p_delay, Func<float, float> p_tweenFunc, bool p_bIsReverse, Action p_callBack)
@@ -626,7 +626,7 @@ public static class GGTween
 
             m_reverse = (p_bIsReverse) ? -1 : 1;
 
-            m_t.eulerAngles = m_start;
+            m_t.localEulerAngles = m_start;
         }
 
         private void Update()
@@ -645,12 +645,12 @@ public static class GGTween
 
             // Each Euler axis is interpolated on its own with no wrap at 360. Example: start
             // (0,350,0), end (0,10,0) gives m_dir (0,-340,0), so the object turns 340 degrees back
-            // rather than 20 forward. m_reverse flips the sign of the offset while moving.
+            // rather than 20 forward. m_reverse flips the sign of the offset.
             m_t.localEulerAngles = m_start + m_dir * t * m_reverse;
 
             if (t == 1.0f)
             {
-                m_t.localEulerAngles = m_start + m_dir;
+                m_t.localEulerAngles = m_start + m_dir * m_reverse;
 
                 this.enabled = false;
                 if (m_callBack != null)
@@ -1040,7 +1040,7 @@ public static class GGTween
         {
             // Renderer.material gives this renderer its own material instance, so other objects
             // sharing the material are unaffected.
-            m_renderer = gameObject.renderer.material;
+            m_renderer = (gameObject.renderer != null) ? gameObject.renderer.material : null;
             
             m_callBack = p_callBack;
 
@@ -1072,7 +1072,7 @@ public static class GGTween
 
         public void Init(Color p_end, float p_duration, float p_delay, Func<float, float> p_tweenFunc, Action p_callBack)
         {
-            m_renderer = gameObject.renderer.material;
+            m_renderer = (gameObject.renderer != null) ? gameObject.renderer.material : null;
             
             m_callBack = p_callBack;
 

@@ -84,11 +84,12 @@ public class InputController : EMonoBehaviour
             v.z = -10f;
 
             RaycastHit hitInfo;
+            RaycastHit hitInfo2;
 
-            // Both rays must hit; hitInfo is overwritten by the player ray, so the item comes from
-            // the player's position.
-            if (Physics.Raycast(v, m_tCam.forward, out hitInfo, 10f, m_mask) &&
-                Physics.Raycast(transform.position + Vector3.up * 2f, new Vector3(0f, 0f, 1), out hitInfo, 10f, m_mask)
+            // Both rays must hit the same object: the clicked item is the one the player stands at.
+            if (Physics.Raycast(v, m_tCam.forward, out hitInfo2, 10f, m_mask) &&
+                Physics.Raycast(transform.position + Vector3.up * 2f, new Vector3(0f, 0f, 1), out hitInfo, 10f, m_mask) &&
+                hitInfo.transform == hitInfo2.transform
                 )
             {
                 IItem itemInterface = XComponent.GetIComponent<IItem>(hitInfo.transform);
@@ -137,8 +138,10 @@ public class InputController : EMonoBehaviour
             v.z = -10f;
 
             RaycastHit hitInfo;
-            if (Physics.Raycast(v, m_tCam.forward, out hitInfo, 10f, m_mask) &&
-                Physics.Raycast(transform.position + Vector3.up * 2f, new Vector3(0f, 0f, 1), out hitInfo, 10f, m_mask)
+            RaycastHit hitInfo2;
+            if (Physics.Raycast(v, m_tCam.forward, out hitInfo2, 10f, m_mask) &&
+                Physics.Raycast(transform.position + Vector3.up * 2f, new Vector3(0f, 0f, 1), out hitInfo, 10f, m_mask) &&
+                hitInfo.transform == hitInfo2.transform
                 )
             {
                 IItem itemInterface = XComponent.GetIComponent<IItem>(hitInfo.transform);

@@ -39,9 +39,12 @@ public class ItemStove : EMonoBehaviour, IItem
     {
         if (m_bIsPressed)
         {
-            // The timer advances inside OnGUI, and OnGUI can run several times per frame, so the
-            // bar may fill faster than real time.
-            m_timer = Mathf.Clamp(m_timer + Time.deltaTime, 0f, 5f);
+            // OnGUI can run several times per frame; the timer advances in the repaint pass only,
+            // once a frame.
+            if (Event.current.type == EventType.Repaint)
+            {
+                m_timer = Mathf.Clamp(m_timer + Time.deltaTime, 0f, 5f);
+            }
             float xx = Screen.width * .4f;
             float yy = Screen.height * .5f;
             GUI.color = m_col;

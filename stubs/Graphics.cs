@@ -1,6 +1,6 @@
 // Stand-in for what Unity shows and plays: immediate-mode GUI (buttons click, textures draw
-// nothing), TextMesh, UI Text, renderers, sprites, materials, lights and audio sources. Nothing is
-// rendered or heard; the values are kept for the host to show.
+// nothing, one repaint Event a frame), TextMesh, UI Text, renderers, sprites, materials, lights
+// and audio sources. Nothing is rendered or heard; the values are kept for the host to show.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -19,6 +19,15 @@ namespace UnityEngine
         }
 
         public static void DrawTexture(Rect rect, Texture2D texture) { }
+    }
+
+    public enum EventType { Repaint }
+
+    /// <summary>The GUI event being handled: the stand-in runs one OnGUI pass a frame, the repaint.</summary>
+    public class Event
+    {
+        public static readonly Event current = new Event();
+        public EventType type = EventType.Repaint;
     }
 
     public class Texture2D : Object

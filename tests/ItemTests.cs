@@ -93,6 +93,7 @@ public class ItemTests : GameTest
         Assert.Equal("trash_empty", Find("Trash1").GetComponent<SpriteRenderer>().sprite.name);
         Assert.Contains("Level1ConditionManager: END 50 (value 1000)", log);
         Assert.Contains("TakeOutTrashConditionManager: END 33 (value 1000)", log);
+        Assert.DoesNotContain("OnClick", Run("click @Dummy"));
     }
 
     [Fact]

@@ -49,6 +49,17 @@ public class TweenTests : GameTest
         Assert.Empty(m_go.GetComponents<MonoBehaviour>());
     }
 
+    [Fact]
+    public void AReversedRotationTurnsTheOtherWayToTheEnd()
+    {
+        GGTween.TransformRotation(m_go, Vector3.zero, new Vector3(0, 0, 90), true, 1f, TweenType.Linear);
+        Run("wait 0.5");
+        Assert.Equal(-45f, m_go.transform.localEulerAngles.z, 1);
+
+        Run("wait 0.6");
+        Assert.Equal(-90f, m_go.transform.localEulerAngles.z);
+    }
+
     [Theory]
     [InlineData(TweenType.Linear, 0.5f)]
     [InlineData(TweenType.EaseIn, 0.125f)]
@@ -111,12 +122,14 @@ public class TweenTests : GameTest
         GGTween.FontColor(m_go, Color.red, 1f, TweenType.Linear, Done);
         GGTween.LightColor(m_go, Color.red, 1f, TweenType.Linear, Done);
         GGTween.AudioSourceVolume(m_go, 0f, 1f, false, TweenType.Linear, Done);
+        GGTween.RendererColor(m_go, Color.red, 1f, TweenType.Linear, Done);
         Run("wait 0.1");
 
         Assert.Contains("Error: No TextMesh component found! Must have TextMesh!", Logged);
         Assert.Contains("Error: No Light component found! Must have Light!", Logged);
         Assert.Contains("Error: No AudioSource component found! Must have AudioSource!", Logged);
-        Assert.Equal(3, m_callBacks);
+        Assert.Contains("Error: No Material component found! Must have Material!", Logged);
+        Assert.Equal(4, m_callBacks);
         Assert.Empty(m_go.GetComponents<MonoBehaviour>());
     }
 }
